@@ -1,0 +1,4 @@
+public enum Directions
+{
+    left = 0, right = 1
+}
