@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class powerup : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+		doOnStart();
+	}
+
+	public virtual void doOnStart() {}
+}

@@ -1,0 +1,80 @@
+// Starts the game afresh from the example's main menu and plays frames with keys, as a player does
+// through the example's console.
+using System;
+using System.IO;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public class Play
+{
+	public Play(int seed = 1)
+	{
+		// The game keeps its state in statics: each back to its first value, as in a new process.
+		foreach (Type t in typeof(charstats).Assembly.GetTypes())
+		{
+			if (t.Name.StartsWith("<") || t.IsGenericTypeDefinition)
+				continue;
+			foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+			{
+				if (!f.IsLiteral && !f.IsInitOnly)
+					f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
+			}
+			if (t.TypeInitializer != null)
+				t.TypeInitializer.Invoke(null, null);
+		}
+		Engine.Reset();
+		PlayerPrefs.file = Path.GetTempFileName();
+		UnityEngine.Random.seed = seed;
+		Game.Start();
+	}
+
+	// Like a line of the example's console: key names, then how many frames to hold them.
+	public Play Keys(string line)
+	{
+		var keys = new System.Collections.Generic.List<KeyCode>();
+		int frames = 1;
+		foreach (string word in line.Split(' ', StringSplitOptions.RemoveEmptyEntries))
+		{
+			if (!int.TryParse(word, out frames))
+			{
+				frames = 1;
+				keys.Add(Enum.Parse<KeyCode>(word));
+			}
+		}
+		for (int i = 0; i < frames; i++)
+			Engine.Frame(keys, i == 0);
+		return this;
+	}
+
+	// Until the scene is loaded, or the frames run out.
+	public Play Until(string level, int frames = 400)
+	{
+		for (int i = 0; i < frames && Application.loadedLevelName != level; i++)
+			Engine.Frame(new KeyCode[0], false);
+		Assert.Equal(level, Application.loadedLevelName);
+		return this;
+	}
+
+	public string Texts { get { return string.Join("\n", GUI.drawn); } }
+
+	public static GameObject Character { get { return GameObject.Find("character(Clone)"); } }
+
+	// A prefab placed where a player would find it, this far from the character.
+	public static GameObject Place(string prefab, float x, float y)
+	{
+		Vector3 at = Character.transform.position + new Vector3(x, y, 0);
+		return ((Transform)UnityEngine.Object.Instantiate(Game.prefabs[prefab], at, Game.prefabs[prefab].rotation)).gameObject;
+	}
+
+	// Into a level of the depth, through the story scene where it has one.
+	public Play Level(int depth)
+	{
+		charstats.dungeonLevel = depth;
+		universal.currentDungeonDepth = depth;
+		Keys("Z").Until("testi").Keys("Z").Until("maingame");
+		return Keys("1");
+	}
+}
