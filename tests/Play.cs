@@ -1,6 +1,8 @@
 // Starts the game afresh from the example's main menu and plays frames with keys, as a player does
 // through the example's console.
 using System;
+using System.Collections;
+using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using UnityEngine;
@@ -13,28 +15,41 @@ public class Play
 	public Play(int seed = 1)
 	{
 		// The game keeps its state in statics: each back to its first value, as in a new process.
-		foreach (Type t in typeof(charstats).Assembly.GetTypes())
+		if (initial == null)
 		{
-			if (t.Name.StartsWith("<") || t.IsGenericTypeDefinition)
-				continue;
-			foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+			initial = new Dictionary<FieldInfo, object>();
+			foreach (Type t in typeof(charstats).Assembly.GetTypes())
 			{
-				if (!f.IsLiteral && !f.IsInitOnly)
-					f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
+				foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+				{
+					if (!f.IsLiteral && !f.IsInitOnly && !t.IsGenericTypeDefinition)
+						initial[f] = Copy(f.GetValue(null));
+				}
 			}
-			if (t.TypeInitializer != null)
-				t.TypeInitializer.Invoke(null, null);
 		}
+		foreach (KeyValuePair<FieldInfo, object> field in initial)
+			field.Key.SetValue(null, Copy(field.Value));
 		Engine.Reset();
 		PlayerPrefs.file = Path.GetTempFileName();
 		UnityEngine.Random.seed = seed;
 		Game.Start();
 	}
 
+	static Dictionary<FieldInfo, object> initial;
+
+	static object Copy(object value)
+	{
+		if (value is Array)
+			return ((Array)value).Clone();
+		if (value is IDictionary)
+			return Activator.CreateInstance(value.GetType(), value);
+		return value;
+	}
+
 	// Like a line of the example's console: key names, then how many frames to hold them.
 	public Play Keys(string line)
 	{
-		var keys = new System.Collections.Generic.List<KeyCode>();
+		var keys = new List<KeyCode>();
 		int frames = 1;
 		foreach (string word in line.Split(' ', StringSplitOptions.RemoveEmptyEntries))
 		{
@@ -49,10 +64,11 @@ public class Play
 		return this;
 	}
 
-	// Until the scene is loaded, or the frames run out.
+	// Until the scene is loaded anew, or the frames run out.
 	public Play Until(string level, int frames = 400)
 	{
-		for (int i = 0; i < frames && Application.loadedLevelName != level; i++)
+		GameObject scripts = GameObject.Find("scripts");
+		for (int i = 0; i < frames && GameObject.Find("scripts") == scripts; i++)
 			Engine.Frame(new KeyCode[0], false);
 		Assert.Equal(level, Application.loadedLevelName);
 		return this;
@@ -73,7 +89,7 @@ public class Play
 	public Play Level(int depth)
 	{
 		charstats.dungeonLevel = depth;
-		universal.currentDungeonDepth = depth;
+		universal.currentDungeonDepth = depth - 1;
 		Keys("Z").Until("testi").Keys("Z").Until("maingame");
 		return Keys("1");
 	}

@@ -40,20 +40,23 @@ namespace UnityEngine
 	{
 		const float touching = 0.05f, cell = 10;
 		static readonly Vector3 gravity = new Vector3(0, -9.81f, 0);
-		static HashSet<long> ignored = new HashSet<long>();
-		static Dictionary<long, Collider[]> contacts = new Dictionary<long, Collider[]>();
-		static Dictionary<long, List<Collider>> grid = new Dictionary<long, List<Collider>>();
+		static HashSet<(int, int)> ignored = new HashSet<(int, int)>();
+		static Dictionary<(int, int), Collider[]> contacts = new Dictionary<(int, int), Collider[]>();
+		static Dictionary<(int, int), List<Collider>> fixedGrid = new Dictionary<(int, int), List<Collider>>();
+		static Dictionary<(int, int), List<Collider>> movingGrid = new Dictionary<(int, int), List<Collider>>();
+		static long fixedSignature;
 		static List<Collider> moving = new List<Collider>();
 
 		internal static void Reset()
 		{
 			ignored.Clear();
 			contacts.Clear();
+			fixedSignature = 0;
 		}
 
-		static long Pair(int a, int b)
+		static (int, int) Pair(int a, int b)
 		{
-			return a < b ? ((long)a << 32) | (uint)b : ((long)b << 32) | (uint)a;
+			return a < b ? (a, b) : (b, a);
 		}
 
 		public static void IgnoreCollision(Collider a, Collider b, bool ignore = true)
@@ -79,8 +82,10 @@ namespace UnityEngine
 		internal static void Step()
 		{
 			var bodies = new List<Rigidbody>();
-			grid.Clear();
+			var fixedColliders = new List<Collider>();
+			long signature = 0;
 			moving.Clear();
+			movingGrid.Clear();
 			foreach (GameObject go in Engine.scene)
 			{
 				Rigidbody body = go.rigidbody;
@@ -88,16 +93,23 @@ namespace UnityEngine
 				if (body != null)
 					bodies.Add(body);
 				if (c != null && body != null)
+				{
 					moving.Add(c);
+					File(movingGrid, c, 3 + Mathf.Sqrt(body.velocity.sqrMagnitude) * Time.deltaTime);
+				}
 				else if (c != null)
 				{
-					foreach (long key in Cells(c, 0))
-					{
-						if (!grid.ContainsKey(key))
-							grid[key] = new List<Collider>();
-						grid[key].Add(c);
-					}
+					fixedColliders.Add(c);
+					signature = signature * 31 + c.id;
 				}
+			}
+			// Colliders without a rigidbody stay where they are: filed again only when they change.
+			if (signature != fixedSignature)
+			{
+				fixedSignature = signature;
+				fixedGrid.Clear();
+				foreach (Collider c in fixedColliders)
+					File(fixedGrid, c, 3);
 			}
 			foreach (Rigidbody body in bodies)
 			{
@@ -113,30 +125,46 @@ namespace UnityEngine
 			SendContacts();
 		}
 
-		static IEnumerable<long> Cells(Collider c, float margin)
+		// Under every cell that it may reach.
+		static void File(Dictionary<(int, int), List<Collider>> grid, Collider c, float reach)
 		{
-			for (long x = (long)System.Math.Floor((c.minX - margin) / cell); x <= (long)System.Math.Floor((c.maxX + margin) / cell); x++)
+			for (int x = Cell(c.minX - reach); x <= Cell(c.maxX + reach); x++)
 			{
-				for (long y = (long)System.Math.Floor((c.minY - margin) / cell); y <= (long)System.Math.Floor((c.maxY + margin) / cell); y++)
-					yield return (x << 32) ^ (y & 0xffffffff);
+				for (int y = Cell(c.minY - reach); y <= Cell(c.maxY + reach); y++)
+				{
+					List<Collider> list;
+					if (!grid.TryGetValue((x, y), out list))
+						grid[(x, y)] = list = new List<Collider>();
+					list.Add(c);
+				}
 			}
+		}
+
+		static int Cell(float f)
+		{
+			return (int)System.Math.Floor(f / cell);
 		}
 
 		// The active colliders, other than c and those it ignores, that overlap it, or come within the margin.
 		static List<Collider> Near(Collider c, float margin)
 		{
 			var found = new List<Collider>();
-			foreach (long key in Cells(c, margin))
+			foreach (Dictionary<(int, int), List<Collider>> grid in new[] { fixedGrid, movingGrid })
 			{
-				List<Collider> list;
-				if (grid.TryGetValue(key, out list))
-					found.AddRange(list);
+				for (int x = Cell(c.minX - margin); x <= Cell(c.maxX + margin); x++)
+				{
+					for (int y = Cell(c.minY - margin); y <= Cell(c.maxY + margin); y++)
+					{
+						List<Collider> list;
+						if (grid.TryGetValue((x, y), out list))
+							found.AddRange(list);
+					}
+				}
 			}
-			found.AddRange(moving);
 			var near = new List<Collider>();
 			foreach (Collider other in found)
 			{
-				if (other != c && Active(other) && !ignored.Contains(Pair(c.id, other.id)) && Overlap(c, other, margin) && !near.Contains(other))
+				if (Overlap(c, other, margin) && other != c && Active(other) && !ignored.Contains(Pair(c.id, other.id)) && !near.Contains(other))
 					near.Add(other);
 			}
 			return near;
@@ -171,7 +199,7 @@ namespace UnityEngine
 
 		static void SendContacts()
 		{
-			var now = new Dictionary<long, Collider[]>();
+			var now = new Dictionary<(int, int), Collider[]>();
 			foreach (Collider a in moving)
 			{
 				if (!Active(a))
@@ -182,7 +210,7 @@ namespace UnityEngine
 						now[Pair(a.id, b.id)] = new[] { a, b };
 				}
 			}
-			foreach (KeyValuePair<long, Collider[]> pair in now)
+			foreach (KeyValuePair<(int, int), Collider[]> pair in now)
 			{
 				bool trigger = pair.Value[0].isTrigger || pair.Value[1].isTrigger;
 				if (!contacts.ContainsKey(pair.Key))
@@ -190,7 +218,7 @@ namespace UnityEngine
 				else if (!trigger)
 					Message(pair.Value, "OnCollisionStay");
 			}
-			foreach (KeyValuePair<long, Collider[]> pair in contacts)
+			foreach (KeyValuePair<(int, int), Collider[]> pair in contacts)
 			{
 				if (!now.ContainsKey(pair.Key) && !pair.Value[0].isTrigger && !pair.Value[1].isTrigger)
 					Message(pair.Value, "OnCollisionExit");
