@@ -85,6 +85,23 @@ public class Play
 		return ((Transform)UnityEngine.Object.Instantiate(Game.prefabs[prefab], at, Game.prefabs[prefab].rotation)).gameObject;
 	}
 
+	// An item placed at the character's feet, with these properties, equipped with A.
+	public Play Equip(System.Func<stats, stats> properties)
+	{
+		collect item = Place("randomItem", 0, 0).GetComponent<collect>();
+		Keys("1");
+		item.s = properties(item.s);
+		return Keys("A").Keys("1");
+	}
+
+	// Until the attack's cooldown has run out.
+	public Play Ready()
+	{
+		for (int i = 0; i < 100 && charstats.attackCooldown > 0; i++)
+			Keys("1");
+		return this;
+	}
+
 	// Into a level of the depth, through the story scene where it has one.
 	public Play Level(int depth)
 	{
