@@ -136,7 +136,7 @@ public class textScene : MonoBehaviour {
 			{
 				charstats.bossKilled = 1;
 				mainmenu.totalCoins += 50;
-				mainmenu.heroTokens = 1;
+				mainmenu.heroTokens += 1;
 				universal.currentDungeonDepth = 0; 
 				keepOnLoad.duplicate = 0;
 				Destroy(GameObject.Find("uniScripts0"));

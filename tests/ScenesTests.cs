@@ -31,12 +31,13 @@ public class ScenesTests
 		play.Keys("Z").Until("maingame");
 
 		play = new Play();
+		PlayerPrefs.SetInt("tokens", 1);
 		universal.currentDungeonDepth = 17;
 		play.Keys("Z").Until("testi").Keys("1");
 		Assert.Contains("+1 Hero Token", play.Texts);
 		play.Keys("Z").Until("mainmenu").Keys("1");
 		Assert.Contains("You have 50 Coins", play.Texts);
-		Assert.Equal(1, PlayerPrefs.GetInt("tokens"));
+		Assert.Equal(2, PlayerPrefs.GetInt("tokens"));
 		Assert.Equal(1, Kongregate.statistics["Boss defeated"]);
 		Assert.Empty(Engine.errors);
 	}

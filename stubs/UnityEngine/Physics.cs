@@ -42,6 +42,7 @@ namespace UnityEngine
 		static readonly Vector3 gravity = new Vector3(0, -9.81f, 0);
 		static HashSet<(int, int)> ignored = new HashSet<(int, int)>();
 		static Dictionary<(int, int), Collider[]> contacts = new Dictionary<(int, int), Collider[]>();
+		static Dictionary<(int, int), Collider[]> struck = new Dictionary<(int, int), Collider[]>();
 		static Dictionary<(int, int), List<Collider>> fixedGrid = new Dictionary<(int, int), List<Collider>>();
 		static Dictionary<(int, int), List<Collider>> movingGrid = new Dictionary<(int, int), List<Collider>>();
 		static long fixedSignature;
@@ -51,6 +52,7 @@ namespace UnityEngine
 		{
 			ignored.Clear();
 			contacts.Clear();
+			struck.Clear();
 			fixedSignature = 0;
 		}
 
@@ -186,6 +188,8 @@ namespace UnityEngine
 			{
 				if (other.isTrigger || before.Contains(other))
 					continue;
+				// Touching, even if the other moves off later in the step.
+				struck[Pair(c.id, other.id)] = new[] { c, other };
 				float depth = axis == 0 ? (distance > 0 ? c.maxX - other.minX : other.maxX - c.minX)
 					: (distance > 0 ? c.maxY - other.minY : other.maxY - c.minY);
 				back = System.Math.Max(back, System.Math.Min(depth, System.Math.Abs(distance)));
@@ -199,7 +203,8 @@ namespace UnityEngine
 
 		static void SendContacts()
 		{
-			var now = new Dictionary<(int, int), Collider[]>();
+			var now = struck;
+			struck = new Dictionary<(int, int), Collider[]>();
 			foreach (Collider a in moving)
 			{
 				if (!Active(a))
