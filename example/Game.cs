@@ -226,7 +226,8 @@ public static class Game
 		NoGravity(prefabs["pickaxe"]);
 		Transform character = Make("character", "GameController", 6, 9, true,
 			typeof(Move), typeof(charstats), typeof(strike), typeof(inventory), typeof(charAnimation), typeof(AudioSource));
-		Child(character, Make("Main Camera", null, 0, 0, false, typeof(cameramove)), 0, 0);
+		// The camera looks from z = 0, out of the explosions' reach.
+		Child(character, Make("Main Camera", null, 0, 0, false, typeof(cameramove)), 0, 0).position = new Vector3(0, 0, -60);
 		Transform sword = Child(character, Make("sword", "unbreakable", 0, 0, false, typeof(equippedSword), typeof(charAnimation)), 1.44f, 3.78f);
 		strike s = character.GetComponent<strike>();
 		s.attackPrefab = prefabs["strike"];

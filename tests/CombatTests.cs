@@ -63,6 +63,7 @@ public class CombatTests
 		Assert.False(spider);
 		Assert.True(far);
 		Assert.True(GameObject.FindGameObjectsWithTag("Floor").Length < tiles);
+		Assert.NotNull(GameObject.Find("Main Camera"));
 		Assert.Empty(Engine.errors);
 	}
 
