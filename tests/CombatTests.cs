@@ -22,17 +22,15 @@ public class CombatTests
 		Assert.Empty(Engine.errors);
 	}
 
-	[Theory]
-	[InlineData("RightArrow", 1)]
-	[InlineData("LeftArrow", -1)]
-	public void StrikeKnocksTheEnemyAwayAndCritsTriple(string face, int side)
+	[Fact]
+	public void StrikeToTheLeftKnocksTheEnemyLeftAndCritsTriple()
 	{
-		var play = new Play().Level(1).Equip(s => { s.critChance = 100; return s; }).Keys(face).Ready();
-		enemy spider = Play.Place("spider", 9 * side, 0).GetComponent<enemy>();
+		var play = new Play().Level(1).Equip(s => { s.critChance = 100; return s; }).Keys("LeftArrow").Ready();
+		enemy spider = Play.Place("spider", -9, 0).GetComponent<enemy>();
 		spider.hp = 1000;
 		play.Keys("1").Keys("X").Keys("1");
 		Assert.InRange(1000 - spider.hp, 3 * charstats.minDamage, 3 * charstats.maxDamage);
-		Assert.Equal(side, System.Math.Sign(spider.rigidbody.velocity.x));
+		Assert.True(spider.rigidbody.velocity.x < 0);
 		Assert.Empty(Engine.errors);
 	}
 

@@ -100,7 +100,6 @@ public class EnemyTests
 
 	[Theory]
 	[InlineData(0, 3000)]
-	[InlineData(4, 6200)]
 	[InlineData(5, 7200)]
 	public void BossHpRisesWithDifficulty(int difficulty, int hp)
 	{

@@ -37,9 +37,8 @@ namespace UnityEngine
 	public class AudioSource : Component
 	{
 		public AudioClip clip;
-		public bool isPlaying;
 
-		public void Play() { isPlaying = clip != null; }
+		public void Play() { }
 		public void PlayOneShot(AudioClip clip, float volumeScale) { }
 		public static void PlayClipAtPoint(AudioClip clip, Vector3 position, float volume = 1) { }
 	}
