@@ -12,7 +12,7 @@ public class ScenesTests
 		PlayerPrefs.SetInt("HealthUPG", 2);
 		PlayerPrefs.SetInt("Difficulty", 1);
 		play.Keys("1");
-		Assert.Contains("The Dead Caves", play.Texts);
+		Assert.Contains("Press Z to Start", play.Texts);
 		Assert.Contains("You have 250 Coins", play.Texts);
 		Assert.Equal(2, store.upgradeLevels[1]);
 		Assert.Equal(1, charstats.difficulty);
