@@ -526,7 +526,6 @@ public static void showNotification(string message, float time=50){
 					invincibilityTimer--;
 					renderer.material.color = Color.red;
 				} else if (invincibilityTimer == 0) {
-			damageMultiplier-=invincibilityDmg;
 			
 					invincibilityTimer--;
 					renderer.material.color = Color.white;

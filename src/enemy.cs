@@ -129,6 +129,10 @@ public bool spikeball = false;
 
 	//Vähentää terveyttä arguments takeDamage, takenDamage, jump
 	public void takeDamage(int takenDamage, bool jump = false) {
+		//already dead, waiting for the destroy at the end of the frame
+		if(hp <= 0) {
+			return;
+		}
 		//crittikanssi
 		int critChance = Random.Range(1, 101);
 
@@ -176,7 +180,7 @@ public bool spikeball = false;
 			for(int i = 0; i < 25; i++) {
 				Transform bloodparticle = Instantiate(blood, transform.position, Quaternion.identity) as Transform;
 			}
-			for(int i = 0; i < Random.Range(1, 4); i++) {
+			for(int i = 0, bones = Random.Range(1, 4); i < bones; i++) {
 				Transform boneparticle = Instantiate(bone, transform.position, Quaternion.identity) as Transform;
 			}
 			Destroy(gameObject);

@@ -31,7 +31,8 @@ public class fade : MonoBehaviour {
 			
 			void OnGUI()
 			{
-				if (m_CurrentScreenOverlayColor != m_TargetScreenOverlayColor)
+				// OnGUI runs for several events a frame: the color moves on the repaint alone.
+				if (Event.current.type == EventType.Repaint && m_CurrentScreenOverlayColor != m_TargetScreenOverlayColor)
 				{
 					// if the difference between the current alpha and the desired alpha is smaller than delta-alpha * deltaTime, then we're pretty much done fading:
 					if (Mathf.Abs(m_CurrentScreenOverlayColor.a - m_TargetScreenOverlayColor.a) < Mathf.Abs(m_DeltaColor.a) * Time.deltaTime)
@@ -79,6 +80,7 @@ public class fade : MonoBehaviour {
 					// A zero or negative duration jumps straight to the color instead of dividing
 					// by the duration.
 					SetScreenOverlayColor(newScreenOverlayColor);
+					m_TargetScreenOverlayColor = newScreenOverlayColor;
 				}
 				
 				else

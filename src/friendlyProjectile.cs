@@ -1,6 +1,6 @@
 /*
  * A hero projectile that, when created, stops colliding with existing objects of several tags. It
- * then damages any enemy it hits by 5 and destroys itself on any collision.
+ * then damages any enemy it hits by its damage (5 unless set) and destroys itself on any collision.
  */
 using UnityEngine;
 
@@ -31,7 +31,7 @@ public class friendlyProjectile : MonoBehaviour {
 
 	void OnCollisionEnter(Collision coll){
 		if (coll.gameObject.tag == "enemy") {
-			coll.gameObject.GetComponent<enemy>().takeDamage(5,false);
+			coll.gameObject.GetComponent<enemy>().takeDamage(damage,false);
 				}
 		// Runs after every contact, so the projectile is removed whether or not it hit an enemy.
 		Destroy (gameObject);

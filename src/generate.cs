@@ -386,7 +386,7 @@ public class generate : MonoBehaviour {
 					}
 				}
 				
-				if(current == 1 && above == 0){
+				if(gameField[row, column] == 1 && above == 0){
 					if(levelTheme == "cavern"){
 						gameField[row, column] = 24; //regulartile grass
 					}else if(levelTheme == "dungeon"){
@@ -425,7 +425,7 @@ public class generate : MonoBehaviour {
 				int under = gameField[row + 1, column];
 
 				if(levelTheme == "cavern"){
-					if(under == 1 && current == 0){
+					if((under == 1 || under == 24) && current == 0){
 						int decoChance = Random.Range(1, 1001);
 						if(decoChance < 80){
 							spawnDecoration(row, column, caverndeco1);
@@ -457,7 +457,7 @@ public class generate : MonoBehaviour {
 					}
 				}else if(levelTheme == "lava"){
 					int decoChance = Random.Range(1, 1001);
-					if(under == 1 && current == 0){
+					if((under == 1 || under == 27) && current == 0){
 						if(decoChance < 60){
 							spawnDecoration(row, column, lavadeco1);
 						}else if(decoChance >= 60 && decoChance < 120){

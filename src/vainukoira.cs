@@ -61,7 +61,7 @@ public class vainukoira : MonoBehaviour {
 					other.GetComponent<charAnimation>().setNumbers(4,4,0,0,4,9);
 				}
 				else if(enemyName == "redwizard"){
-					other.GetComponent<charAnimation>().setNumbers(4,4,1,0,4,9);
+					other.GetComponent<charAnimation>().setNumbers(4,4,0,0,4,9);
 				}
 				else
 					other.GetComponent<charAnimation>().setNumbers(4,2,0,0,4,9);

@@ -1,3 +1,4 @@
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -18,6 +19,10 @@ public class ScenesTests
 		Assert.Equal(1, charstats.difficulty);
 		Assert.DoesNotContain("MUSIC", play.Keys("C").Keys("C").Texts);
 		Assert.Contains("MUSIC", play.Keys("C").Texts);
+		// The menu fades in from 0.9 black over 3 seconds: after 2 of them, a third of it is left.
+		play.Keys("96");
+		object overlay = typeof(fade).GetField("m_CurrentScreenOverlayColor", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(GameObject.Find("scripts").GetComponent<fade>());
+		Assert.Equal(0.3f, ((Color)overlay).a, 2);
 		play.Keys("Z").Until("testi");
 		new Play().Keys("X").Until("store");
 		Assert.Empty(Engine.errors);

@@ -6,7 +6,7 @@ namespace UnityEngine
 {
 	public static class GUI
 	{
-		// What OnGUI drew on the last frame: each label's and box's text, and "NAME WIDTH" for a named texture.
+		// What OnGUI drew on the last frame's repaint: each label's and box's text, and "NAME WIDTH" for a named texture.
 		public static List<string> drawn = new List<string>();
 		public static int depth;
 
@@ -27,6 +27,15 @@ namespace UnityEngine
 			if (!string.IsNullOrEmpty(text))
 				drawn.Add(text);
 		}
+	}
+
+	public enum EventType { Layout, Repaint }
+
+	// The GUI event that OnGUI is handling.
+	public class Event
+	{
+		public static Event current = new Event();
+		public EventType type;
 	}
 
 	public class GUIStyleState
