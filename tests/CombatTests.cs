@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Jobs 6, 7 and 12: the sword, bombs and the pickaxe, crates and vases.
+// The sword, bombs and the pickaxe, crates and vases.
 public class CombatTests
 {
 	static int Count(string name)

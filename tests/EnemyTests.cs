@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Jobs 13 and 17: enemies, traps and the boss.
+// Enemies, traps and the boss.
 public class EnemyTests
 {
 	static int Count(string name)

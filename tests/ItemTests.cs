@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Jobs 9 and 10: items and chests.
+// Items and chests.
 public class ItemTests
 {
 	[Fact]

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Job 5: moving.
+// Moving.
 public class MoveTests
 {
 	static Transform Character { get { return Play.Character.transform; } }

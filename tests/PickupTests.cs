@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Jobs 8 and 11: pickups and potions.
+// Pickups and potions.
 public class PickupTests
 {
 	[Fact]

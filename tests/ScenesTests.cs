@@ -2,7 +2,7 @@ using System.Reflection;
 using UnityEngine;
 using Xunit;
 
-// Jobs 1, 3, 4, 14, 15 and 16: the scenes, the level, the HUD, the exit and death.
+// The scenes, the level, the HUD, the exit and death.
 public class ScenesTests
 {
 	[Fact]

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Job 2: the store.
+// The store.
 public class StoreTests
 {
 	[Fact]
