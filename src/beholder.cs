@@ -42,7 +42,7 @@ public class beholder : enemy {
     {
         // The bar's width is the hp fraction of the screen width minus 80; at half health on an
         // 800-wide screen it is 360.
-        GUI.DrawTexture(new Rect(60, Screen.height - 50, (float)hp / (float)maxHp * ((float)Screen.width - 80), 25), bossHealth);
+        GUI.DrawTexture(new Rect(60, Screen.height - 50, (float)hp / maxHp * (Screen.width - 80), 25), bossHealth);
         GUI.DrawTexture(new Rect(20, Screen.height - 50 - 10, 40, 40), bosseye);
     }
 

@@ -16,7 +16,7 @@ public class explosion : MonoBehaviour {
 				GetComponent<charAnimation> ().playOnce (8, 1, 0, 0, 6, 4, 1000,false);
 
 				foreach (Object obj in FindSceneObjectsOfType(typeof(GameObject))) {
-						GameObject sceneObj = (GameObject)(object)obj;
+						GameObject sceneObj = (GameObject)obj;
 						float distance = (transform.position - sceneObj.transform.position).sqrMagnitude;
 			// The squared distance is compared directly with bombRadius, so that value acts as a
 			// squared radius.
