@@ -72,8 +72,8 @@ public class arrow : MonoBehaviour {
         {
             for (int i = 0; i < 2; i++)
             {
-                Transform explosion = Instantiate(splinter, transform.position, splinter.rotation) as Transform;
-                explosion.rigidbody.velocity = new Vector3(Random.Range(-50,50), Random.Range(10,40), 0);
+                Transform thisSplinter = Instantiate(splinter, transform.position, splinter.rotation) as Transform;
+                thisSplinter.rigidbody.velocity = new Vector3(Random.Range(-50,50), Random.Range(10,40), 0);
             }
         }
             Destroy(this.gameObject);

@@ -114,9 +114,9 @@ public class beholder : enemy {
             angle += 2 * Mathf.PI / Random.Range(ammoAmount - 8, ammoAmount + 8);
             float upspeed = Mathf.Sin(angle) * Random.Range(50 + cappedDifficulty * 2, 110 + cappedDifficulty * 2);
             float sideSpeed = Mathf.Cos(angle) * Random.Range(50 + cappedDifficulty * 2, 110 + cappedDifficulty * 2);
-            Transform arrow = Instantiate(bossbullet, new Vector3(transform.position.x, transform.position.y + 9, 59.98f), bossbullet.rotation) as Transform;
-            Physics.IgnoreCollision(this.collider, arrow.collider);
-            arrow.rigidbody.velocity = new Vector3(sideSpeed, upspeed, 0);
+            Transform bullet = Instantiate(bossbullet, new Vector3(transform.position.x, transform.position.y + 9, 59.98f), bossbullet.rotation) as Transform;
+            Physics.IgnoreCollision(this.collider, bullet.collider);
+            bullet.rigidbody.velocity = new Vector3(sideSpeed, upspeed, 0);
             // Resetting these and picking a new target makes the boss leave keskikohta.
             if (shotamount <= 0)
             {

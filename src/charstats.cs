@@ -251,75 +251,75 @@ public static void showNotification(string message, float time=50){
 		if (inventory.equipped [3] != null) {
 			maxhp += inventory.equipped[3].health ;		
 		}
-		float some = 1;
+		float rangeMultiplier = 1;
 		attackRange = 1;
 		if (inventory.equipped [0] != null) {
-			some += inventory.equipped[0].s.attackRange/100f;		
+			rangeMultiplier += inventory.equipped[0].s.attackRange/100f;		
 		}
 		if (inventory.equipped [1] != null) {
-			some += inventory.equipped[1].s.attackRange/100f;		
+			rangeMultiplier += inventory.equipped[1].s.attackRange/100f;		
 		}
 		if (inventory.equipped [2] != null) {
-			some += inventory.equipped[2].s.attackRange/100f;		
+			rangeMultiplier += inventory.equipped[2].s.attackRange/100f;		
 		}
 		if (inventory.equipped [3] != null) {
-			some += inventory.equipped[3].s.attackRange/100f;		
+			rangeMultiplier += inventory.equipped[3].s.attackRange/100f;		
 		}
-		attackRange *= some;
+		attackRange *= rangeMultiplier;
 
 		
-		float somes = 1;
+		float speedMultiplier = 1;
 		attackSpeed = 70+store.upgradeLevels [0]*8;
 		if (inventory.equipped [0] != null) {
-			somes += inventory.equipped[0].s.attackSpeed/100f;		
+			speedMultiplier += inventory.equipped[0].s.attackSpeed/100f;		
 		}
 		if (inventory.equipped [1] != null) {
-			somes += inventory.equipped[1].s.attackSpeed/100f;		
+			speedMultiplier += inventory.equipped[1].s.attackSpeed/100f;		
 		}
 		if (inventory.equipped [2] != null) {
-			somes += inventory.equipped[2].s.attackSpeed/100f;		
+			speedMultiplier += inventory.equipped[2].s.attackSpeed/100f;		
 		}
 		if (inventory.equipped [3] != null) {
-			somes += inventory.equipped[3].s.attackSpeed/100f;		
+			speedMultiplier += inventory.equipped[3].s.attackSpeed/100f;		
 		}
-		attackSpeed *= somes;
+		attackSpeed *= speedMultiplier;
 		if (attackSpeedbase >= -30) {
 				attackSpeed += attackSpeedbase;
 		} else {
 			attackSpeedbase=-30;
 			attackSpeed+=attackSpeedbase;		
 		}
-		float somer = 1;
+		float radiusMultiplier = 1;
 		bombRadius = 1000;
 		if (inventory.equipped [0] != null) {
-			somer += inventory.equipped[0].s.bombRadius/100f;		
+			radiusMultiplier += inventory.equipped[0].s.bombRadius/100f;		
 		}
 		if (inventory.equipped [1] != null) {
-			somer += inventory.equipped[1].s.bombRadius/100f;		
+			radiusMultiplier += inventory.equipped[1].s.bombRadius/100f;		
 		}
 		if (inventory.equipped [2] != null) {
-			somer += inventory.equipped[2].s.bombRadius/100f;		
+			radiusMultiplier += inventory.equipped[2].s.bombRadius/100f;		
 		}
 		if (inventory.equipped [3] != null) {
-			somer += inventory.equipped[3].s.bombRadius/100f;		
+			radiusMultiplier += inventory.equipped[3].s.bombRadius/100f;		
 		}
-		bombRadius = bombRadius*somer;
+		bombRadius = bombRadius*radiusMultiplier;
 		
-		float someker = 1;
+		float heightMultiplier = 1;
 		jumpHeight = 0.75f;
 		if (inventory.equipped [0] != null) {
-			someker += inventory.equipped[0].s.jumpHeight/100f;		
+			heightMultiplier += inventory.equipped[0].s.jumpHeight/100f;		
 		}
 		if (inventory.equipped [1] != null) {
-			someker += inventory.equipped[1].s.jumpHeight/100f;		
+			heightMultiplier += inventory.equipped[1].s.jumpHeight/100f;		
 		}
 		if (inventory.equipped [2] != null) {
-			someker += inventory.equipped[2].s.jumpHeight/100f;		
+			heightMultiplier += inventory.equipped[2].s.jumpHeight/100f;		
 		}
 		if (inventory.equipped [3] != null) {
-			someker += inventory.equipped[3].s.jumpHeight/100f;		
+			heightMultiplier += inventory.equipped[3].s.jumpHeight/100f;		
 		}
-		jumpHeight = jumpHeight*someker;
+		jumpHeight = jumpHeight*heightMultiplier;
 		
 		critChance = 0;
 		if (inventory.equipped [0] != null) {
@@ -377,26 +377,26 @@ public static void showNotification(string message, float time=50){
 			freeBombs += inventory.equipped[3].s.freeBombs;		
 		}
 		
-		float someyoyeet = 1;
+		float knockbackMultiplier = 1;
 		knockback = 0;
 		int g;
 		for (g=0; g<4; g++) {
 			if (inventory.equipped [g] != null) {
-				someyoyeet += inventory.equipped[g].s.knockback/100f;		
+				knockbackMultiplier += inventory.equipped[g].s.knockback/100f;		
 			}
 		}
 		
-		knockback = 17*someyoyeet;
+		knockback = 17*knockbackMultiplier;
 
-		float someyoyeett = 1;
+		float jumpDamageMultiplier = 1;
 		jumpDamage = minDamage;
 		for (int h=0; h<4; h++) {
 			if (inventory.equipped [h] != null) {
-				someyoyeett += inventory.equipped[h].s.jumpDamage/100f;		
+				jumpDamageMultiplier += inventory.equipped[h].s.jumpDamage/100f;		
 			}
 		}
 		
-		jumpDamage *= someyoyeett;
+		jumpDamage *= jumpDamageMultiplier;
 
 		tripleStrike = false;
 

@@ -12,8 +12,8 @@ public class chest : MonoBehaviour {
 
 	private void spawnCoins(int amount){
 		for (int i = 0; i < amount; i++) {
-			Transform clone7=Instantiate(coin, transform.position, coin.rotation) as Transform;
-			clone7.name="coin";
+			Transform thisCoin=Instantiate(coin, transform.position, coin.rotation) as Transform;
+			thisCoin.name="coin";
 		}
 	}
 
@@ -21,11 +21,11 @@ public class chest : MonoBehaviour {
 		isOpen = true;
 		GetComponent<charAnimation>().setNumbers(2,1,0,1,1,100);
 
-		Transform clone7=Instantiate(item, new Vector3(transform.position.x,transform.position.y,59.99f), item.rotation) as Transform;
+		Transform itemclone=Instantiate(item, new Vector3(transform.position.x,transform.position.y,59.99f), item.rotation) as Transform;
 		if (Random.Range (1, 101) > 20) {
-			clone7.GetComponent<collect>().rare=2;
+			itemclone.GetComponent<collect>().rare=2;
 				} else {
-						clone7.GetComponent<collect>().rare=3;
+						itemclone.GetComponent<collect>().rare=3;
 				}
 		if (Random.Range (1, 10) > 1) {
 						spawnCoins (10);

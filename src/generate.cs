@@ -795,15 +795,15 @@ public class generate : MonoBehaviour {
    //completely wooden structures/decorations
    void createBigStructure(int startY, int startX,int height, int width){
    		int localAmt = 0;
-   		int bossOrnot = Random.Range(1, 1001);
+   		int decoChance = Random.Range(1, 1001);
    		int decoration = 0;
-   		if(bossOrnot < 10){
+   		if(decoChance < 10){
    			decoration = 1;
-   		}else if(bossOrnot >= 10 && bossOrnot < 20){
+   		}else if(decoChance >= 10 && decoChance < 20){
    			decoration = 2;
-   		}else if(bossOrnot >= 20 && bossOrnot < 120){
+   		}else if(decoChance >= 20 && decoChance < 120){
    			decoration = 3;
-   		}else if(bossOrnot >= 120 && bossOrnot < 350){
+   		}else if(decoChance >= 120 && decoChance < 350){
    			decoration = 4;
    		}else {
    			decoration = 5;
@@ -913,15 +913,15 @@ public class generate : MonoBehaviour {
    
    //small structures
    void createStructure(int startY, int startX,int height, int width){
-   		int bossOrnot = Random.Range(1, 1001);
+   		int decoChance = Random.Range(1, 1001);
    		int decoration = 0;
-   		if(bossOrnot < 10){
+   		if(decoChance < 10){
    			decoration = 1;
-   		}else if(bossOrnot >= 10 && bossOrnot < 20){
+   		}else if(decoChance >= 10 && decoChance < 20){
    			decoration = 2;
-   		}else if(bossOrnot >= 20 && bossOrnot < 120){
+   		}else if(decoChance >= 20 && decoChance < 120){
    			decoration = 3;
-   		}else if(bossOrnot >= 120 && bossOrnot < 350){
+   		}else if(decoChance >= 120 && decoChance < 350){
    			decoration = 4;
    		}else {
    			decoration = 5;
@@ -1115,12 +1115,12 @@ public class generate : MonoBehaviour {
 	
 	//Builds the map from tiles
 	void makeTiles () {
-		for (int column = - 1; column <= mapHeight; column++) {
-			for (int row = -1; row <= mapWidth; row++) {
-				if(column == -1 || row == -1 || column == mapHeight || row == mapWidth){
-					Instantiate (getTileFromId(14), new Vector3 (row * 10, -column * 10, 60), getTileFromId(14).rotation);
+		for (int row = - 1; row <= mapHeight; row++) {
+			for (int column = -1; column <= mapWidth; column++) {
+				if(row == -1 || column == -1 || row == mapHeight || column == mapWidth){
+					Instantiate (getTileFromId(14), new Vector3 (column * 10, -row * 10, 60), getTileFromId(14).rotation);
 				}else{
-					Transform tile = getTileFromId (gameField[column,row]);
+					Transform tile = getTileFromId (gameField[row,column]);
 					if (tile != null) {
 						if(tile == bat || tile == spider || tile == enemy || tile == character || tile == bossBeholder){
 							layer = 59.99f;
@@ -1129,7 +1129,7 @@ public class generate : MonoBehaviour {
 						}else{
 							layer = 60;
 						}
-						Instantiate (tile, new Vector3 (row * 10, -column * 10, layer), tile.rotation);
+						Instantiate (tile, new Vector3 (column * 10, -row * 10, layer), tile.rotation);
 					}
 				}
 			}
