@@ -101,10 +101,9 @@ public class Move : MonoBehaviour {
             //annoying if enemies do so
             if (theCollision.gameObject.tag != "enemy")
             {
-                Vector3 locationOfOtherObject2 = theCollision.transform.position;
                 // The horizontal limit of 7 means objects whose centre is off to the side, such as
                 // walls, give no jump.
-                if (Mathf.Abs(locationOfOtherObject2.x - transform.position.x) < 7)
+                if (Mathf.Abs(locationOfOtherObject.x - transform.position.x) < 7)
                 {
                     cameramove.scrollingPermitted = true;
                     charstats.jumps = 1 + charstats.jumpBonus;
@@ -135,10 +134,9 @@ public class Move : MonoBehaviour {
             //this allows jumping after the scroll timer has ticked so you can escape instakill floors
             if (theCollision.gameObject.tag != "enemy")
             {
-                Vector3 locationOfOtherObject2 = theCollision.transform.position;
                 // Unlike OnCollisionEnter, this refill also waits for jumpResetTimer. jump() sets
                 // it to 5 and Update drains it at 20 per second, so the wait is about 0.25 s.
-                if (Mathf.Abs(locationOfOtherObject2.x - transform.position.x) < 7 && jumpResetTimer <= 0)
+                if (Mathf.Abs(locationOfOtherObject.x - transform.position.x) < 7 && jumpResetTimer <= 0)
                 {
                     cameramove.scrollingPermitted = true;
                     charstats.jumps = 1 + charstats.jumpBonus;

@@ -34,7 +34,7 @@ public class crate : MonoBehaviour {
 		if(random < 31) {
 			Instantiate(item, transform.position, item.rotation);
 		} else if(random >= 31 && random < 101) {  //simple bomb
-			Transform thebomb = Instantiate(bomb, transform.position, bomb.rotation) as Transform;
+			Instantiate(bomb, transform.position, bomb.rotation);
 		} else if(random >= 101 && random < 201) {
 			Transform apotion = Instantiate(potion, transform.position, potion.rotation) as Transform;
 			apotion.rigidbody.velocity = new Vector3(Random.Range(-15, 15), Random.Range(5, 20), 0);
@@ -51,7 +51,7 @@ public class crate : MonoBehaviour {
 		Destroy(gameObject);
 		
 		for (int i = 0; i < 6; i++) {
-			Transform splinterO = Instantiate(splinter, transform.position, Quaternion.identity) as Transform;
+			Instantiate(splinter, transform.position, Quaternion.identity);
 		}
 	}
 

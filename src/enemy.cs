@@ -178,10 +178,10 @@ public bool spikeball = false;
 			
 			AudioSource.PlayClipAtPoint(kill, transform.position);
 			for(int i = 0; i < 25; i++) {
-				Transform bloodparticle = Instantiate(blood, transform.position, Quaternion.identity) as Transform;
+				Instantiate(blood, transform.position, Quaternion.identity);
 			}
 			for(int i = 0, bones = Random.Range(1, 4); i < bones; i++) {
-				Transform boneparticle = Instantiate(bone, transform.position, Quaternion.identity) as Transform;
+				Instantiate(bone, transform.position, Quaternion.identity);
 			}
 			Destroy(gameObject);
 		}	

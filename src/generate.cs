@@ -808,8 +808,6 @@ public class generate : MonoBehaviour {
    		}else {
    			decoration = 5;
    		}
-   		int heightStart = startY;
-   		int widthStart = startX;
    		zigzagNonRandom(startY, startX, width, 16);
    		for(int i = startY; i <= startY + height; i++){			
    			for(int j = startX; j <= startX + width; j++){
@@ -926,8 +924,6 @@ public class generate : MonoBehaviour {
    		}else {
    			decoration = 5;
    		}
-   		int heightStart = startY;
-   		int widthStart = startX;
    		for(int i = startY; i <= startY + height; i++){			
    			for(int j = startX; j <= startX + width; j++){
    				
@@ -1034,8 +1030,6 @@ public class generate : MonoBehaviour {
 			makeBossTiles();
 		}
 		
-		int sRow = startrow;
-		int sCol = startcol;
 		
 		if(levelTheme != "boss" && levelTheme != "bossprep"){
 			makeSpecial();

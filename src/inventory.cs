@@ -138,8 +138,7 @@ public class inventory : MonoBehaviour {
 			if(distance < 10) {
 				onGround = new item(colls.itemName, colls.itemtype, colls.minDamage, colls.maxDamage, colls.health, colls.texture, colls.s, colls.propertytext[0], colls.propertytext[1], colls.propertytext[2], colls.propertytext[3], colls.basetext, colls.rare);
 				if (Input.GetKeyDown("a") && onGroundPotion == null){
-					int num = onGround.itemtype;
-					switch(num)	{
+					switch(onGround.itemtype)	{
 						case 0:
 							
 							equipped[0] = onGround;

@@ -48,8 +48,7 @@ public class vase : MonoBehaviour {
       
         for (int i = 0; i < 6; i++)
         {
-            Transform thisShard;
-            thisShard = Instantiate(shard, transform.position, Quaternion.identity) as Transform;
+            Instantiate(shard, transform.position, Quaternion.identity);
             
         }
        
